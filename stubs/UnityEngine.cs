@@ -67,7 +67,7 @@ public static class Example
 {
     public static magicMissileBtn Load()
     {
-        var missile = new magicMissileBtn { holder = new(), missileOrigen = new() { position = new(1, 1, 0) }, cam = new(), magicHand = new() };
+        var missile = new magicMissileBtn { holder = new(), missileOrigen = new() { position = new(1, 1, 0) }, missileCooldown = 2.1f, cam = new(), magicHand = new() };
         missile.SendMessage("Awake");
         return missile;
     }

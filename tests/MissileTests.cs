@@ -12,7 +12,7 @@ public class MissileTests
         missile.Frame(new(500, 100, 0), up: 1);
         Assert.True(missile.transform.position.x > 1);
         Assert.False(missile.magicHand.parameters["HasMagic"]);
-        for (int frame = 0; frame < 260; frame++) missile.Frame(default);
+        for (int frame = 0; frame < 110; frame++) missile.Frame(default);
         Assert.Equal(default, missile.transform.position);
         Assert.True(missile.magicHand.parameters["HasMagic"]);
     }

@@ -64,7 +64,7 @@ public class magicMissileBtn : MonoBehaviour
     {
         if (timeSpent < missileDuration)
         {
-            timeSpent += 0.01f;
+            timeSpent += Time.deltaTime;
             Vector3 direction = (missileDirection - missileOrigen.position).normalized;
             direction.z = 0;
             transform.Translate(direction * missileSpeed * Time.deltaTime);
