@@ -60,16 +60,16 @@ public class magicMissileBtn : MonoBehaviour
         }
     }
 
-    IEnumerator missileEffect(float timeSpent, Vector3 missileDirection)
+    IEnumerator missileEffect(float timeSpent, Vector3 missileTarget)
     {
         if (timeSpent < missileDuration)
         {
             timeSpent += Time.deltaTime;
-            Vector3 direction = (missileDirection - missileOrigen.position).normalized;
+            Vector3 direction = (missileTarget - missileOrigen.position).normalized;
             direction.z = 0;
             transform.Translate(direction * missileSpeed * Time.deltaTime);
             yield return new WaitForSeconds(0.01f);
-            StartCoroutine(missileEffect(timeSpent, missileDirection));
+            StartCoroutine(missileEffect(timeSpent, missileTarget));
         }
         else
         {
